@@ -32,7 +32,7 @@ namespace DummyProcess.Tests
             string after = File.ReadAllText(LogPath);
             Assert.StartsWith(before, after);
             string added = after.Substring(before.Length);
-            Assert.Matches(@"^(\d\d-\d\d-\d{4} \d\d:\d\d:\d\d  DummyProcess is currently running for 1 sec\r\n){2}$", added);
+            Assert.Matches(@"^(\d\d-\d\d-\d{4} \d\d:\d\d:\d\d  DummyProcess is currently running for 1 sec\r\n){2}\z", added);
             DateTime stamp = DateTime.ParseExact(added.Substring(0, 19), "dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             Assert.InRange(stamp, start, DateTime.Now);
         }
